@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using static DALMELIX_EXTs_Editor.Ext_Tools;
+using static Ext_Tools;
 
 namespace DALMELIX_EXTs_Editor
 {
@@ -131,7 +131,7 @@ namespace DALMELIX_EXTs_Editor
                 if (asf.ShowDialog() == DialogResult.OK)
                 {
                     var save_path = asf.FileName;
-                    SaveExtFile(new_Ext, save_path);
+                    new_Ext.SaveExtFile(save_path);
                     if (add_csv.Checked)
                     {
                         string csvstring = "";
