@@ -292,7 +292,7 @@ namespace DALMELIX_EXTs_Editor
             List<GridExt> gridExt = new List<GridExt>();
             ext.ForEach(x =>
             {
-                Image icon = x.ExtensionIcon != null ? GetClassIcon(x.ExtensionClass) :GetIcon(x.ExtensionIcon);
+                Image icon = !string.IsNullOrEmpty(x.ExtensionIcon) ? GetIcon(x.ExtensionIcon) : GetClassIcon(x.ExtensionClass);
                 gridExt.Add(new GridExt()
                 {
                     Selected = false,

@@ -1,9 +1,11 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 public class FileTests
@@ -69,6 +71,30 @@ public class FileTests
 
             Assert.Equal("Данный тип файлов не поддерживается", w.Open(Window.Csv("list.txt", ".d;x;;c")).Message);
             Assert.Equal("1 / 1", w.Counter);
+        }
+    }
+
+    [Fact]
+    public void Icons_OwnIcoFile_RegisteredClassIcon_AndExeIndexWithNoIcon()
+    {
+        using (var w = new Window())
+        {
+            var ico = w.Ico();
+            try
+            {
+                Registry.ClassesRoot.CreateSubKey("dalmelix.test\\DefaultIcon").SetValue("", ico);
+                w.Open(Window.Csv("icons.csv", ".a;x;" + ico + ";none", ".b;y;;dalmelix.test", ".c;z;" + typeof(Window).Assembly.Location + ",0;dalmelix.test"));
+            }
+            finally
+            {
+                Registry.ClassesRoot.DeleteSubKeyTree("dalmelix.test");
+            }
+            Assert.Null(w.Message);
+            Assert.Equal("3 / 3", w.Counter);
+            var icons = w.Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Ico"].Value).ToArray();
+            Assert.IsAssignableFrom<Image>(icons[0]);
+            Assert.IsAssignableFrom<Image>(icons[1]);
+            Assert.Null(icons[2]);
         }
     }
 

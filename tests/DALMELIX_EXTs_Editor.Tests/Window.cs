@@ -80,5 +80,12 @@ sealed class Window : IDisposable
         return file;
     }
 
+    public string Ico()
+    {
+        var file = Path.Combine(Dir, "blank.ico");
+        using (var stream = File.Create(file)) Form.Icon.Save(stream);
+        return file;
+    }
+
     public void Dispose() => Form.Dispose();
 }
