@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
+using System.Reflection;
 using static Ext_Tools;
 
 namespace DALMELIX_EXTs_Editor
@@ -192,6 +193,7 @@ namespace DALMELIX_EXTs_Editor
         {
             Search.Text = "";
             ExtGridList.CurrentCell = null;
+            ReleasePosition();
             if (SelectAll_Checkbox.Checked)
             {
                 // Shows only ticked rows. Unticked rows are hidden.
@@ -364,7 +366,7 @@ namespace DALMELIX_EXTs_Editor
                     // The row holding the current cell cannot be hidden, so the current cell is
                     // cleared before rows are hidden.
                     ExtGridList.CurrentCell = null;
-                   
+                    ReleasePosition();
                     
                     ExtGridList.Rows.OfType<DataGridViewRow>().Where(r => r.Index >= 0).ToList()
                                 .ForEach
@@ -510,6 +512,16 @@ namespace DALMELIX_EXTs_Editor
             ExtractIconEx(file, number, out large, out small, 1);
             try { return Icon.FromHandle(largeIcon ? large : small); }
             catch { return null; }
+        }
+
+        /// <summary>
+        /// Mono's grid also refuses to hide the row at the binding's position, and that position never
+        /// goes below 0 by itself, so it is set to no row before rows are hidden.
+        /// </summary>
+        void ReleasePosition()
+        {
+            typeof(CurrencyManager).GetField("listposition", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(((BindingSource)ExtGridList.DataSource).CurrencyManager, -1);
         }
 
         void RowCount()
