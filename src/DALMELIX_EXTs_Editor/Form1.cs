@@ -23,6 +23,9 @@ namespace DALMELIX_EXTs_Editor
         [DllImport("Shell32.dll", EntryPoint = "ExtractIconExW", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int ExtractIconEx(string sFile, int iIndex, out IntPtr piLargeVersion, out IntPtr piSmallVersion, int amountIcons);
 
+        [DllImport("User32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         List<ExtensionGroup> Ext = new List<ExtensionGroup>();
         private List<GridExt> GExts = new List<GridExt>();
         string path = dalmelix_path() ?? Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
@@ -508,10 +511,16 @@ namespace DALMELIX_EXTs_Editor
         {
             IntPtr large;
             IntPtr small;
-            // Asks for one icon. A zero handle makes FromHandle throw, which yields null.
+            // Asks for one icon. A zero handle makes FromHandle throw, which yields null. The returned
+            // icon is a copy that owns its handle, so both extracted handles are destroyed here.
             ExtractIconEx(file, number, out large, out small, 1);
-            try { return Icon.FromHandle(largeIcon ? large : small); }
+            try { return (Icon)Icon.FromHandle(largeIcon ? large : small).Clone(); }
             catch { return null; }
+            finally
+            {
+                if (large != IntPtr.Zero) DestroyIcon(large);
+                if (small != IntPtr.Zero) DestroyIcon(small);
+            }
         }
 
         /// <summary>
@@ -536,26 +545,28 @@ namespace DALMELIX_EXTs_Editor
         {
             try
             {
-                var wrap = new Process();
-                wrap.StartInfo.FileName = "where.exe";
-                wrap.StartInfo.Arguments = "\"" + cmd.Replace("\"", "") + "\"";
+                using (var wrap = new Process())
+                {
+                    wrap.StartInfo.FileName = "where.exe";
+                    wrap.StartInfo.Arguments = "\"" + cmd.Replace("\"", "") + "\"";
 
-                wrap.StartInfo.UseShellExecute = false;
-                wrap.StartInfo.RedirectStandardOutput = true;
-                wrap.StartInfo.RedirectStandardError = true;
+                    wrap.StartInfo.UseShellExecute = false;
+                    wrap.StartInfo.RedirectStandardOutput = true;
+                    wrap.StartInfo.RedirectStandardError = true;
 
 
-                wrap.StartInfo.CreateNoWindow = true;
-                wrap.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                wrap.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(866); //cmd encoding
-                wrap.StartInfo.StandardErrorEncoding = Encoding.GetEncoding(866);
-                wrap.Start();
-                wrap.WaitForExit();
-                // Only the first line of output is used. With no output, ReadLine returns null,
-                // the call throws, and the catch returns an empty string.
-                string retString = wrap.StandardOutput.ReadLine().Trim().Replace("\r", "").Replace("\n", "");
-                if (File.Exists(retString)) return retString;
-                return string.Empty;
+                    wrap.StartInfo.CreateNoWindow = true;
+                    wrap.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                    wrap.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(866); //cmd encoding
+                    wrap.StartInfo.StandardErrorEncoding = Encoding.GetEncoding(866);
+                    wrap.Start();
+                    wrap.WaitForExit();
+                    // Only the first line of output is used. With no output, ReadLine returns null,
+                    // the call throws, and the catch returns an empty string.
+                    string retString = wrap.StandardOutput.ReadLine().Trim().Replace("\r", "").Replace("\n", "");
+                    if (File.Exists(retString)) return retString;
+                    return string.Empty;
+                }
             }
             catch 
             {
