@@ -6,9 +6,9 @@
 public class ExtensionGroup
 {
     private string extension;
-    private string extensin_class;
+    private string extension_class;
     private string extension_icon;
-    private string extension_path;
+    private string executable_path;
 
     public string Extension
     {
@@ -26,11 +26,11 @@ public class ExtensionGroup
     {
         get
         {
-            return extensin_class;
+            return extension_class;
         }
         set
         {
-            extensin_class = value;
+            extension_class = value;
         }
     }
 
@@ -50,11 +50,11 @@ public class ExtensionGroup
     {
         get
         {
-            return extension_path;
+            return executable_path;
         }
         set
         {
-            extension_path = value;
+            executable_path = value;
         }
     }
 }

@@ -589,9 +589,9 @@ namespace DALMELIX_EXTs_Editor
             bool select;
             Image icon;
             string extension;
-            string extensin_class;
+            string extension_class;
             string extension_icon;
-            string extension_path;
+            string executable_path;
 
             public bool Selected
             {
@@ -610,8 +610,8 @@ namespace DALMELIX_EXTs_Editor
             }
             public string ExecutablePath
             {
-                get => this.extension_path;
-                set => this.extension_path = value;
+                get => this.executable_path;
+                set => this.executable_path = value;
             }
             public string ExtensionIcon
             {
@@ -620,8 +620,8 @@ namespace DALMELIX_EXTs_Editor
             }
             public string ExtensionClass
             {
-                get => this.extensin_class;
-                set => this.extensin_class = value;
+                get => this.extension_class;
+                set => this.extension_class = value;
             }
         }
     }
