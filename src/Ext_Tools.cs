@@ -37,16 +37,16 @@ public static class Ext_Tools
         using (FileStream fileStream = File.Create(file))
         {
 
-            using (GZipStream outFileStream = new GZipStream(fileStream, CompressionMode.Compress))
+            using (GZipStream gzipStream = new GZipStream(fileStream, CompressionMode.Compress))
             {
                 // Disposal order matters: the writer flushes into the gzip stream, which writes
                 // its footer before the file closes; the gzip data is complete only after all
                 // three are disposed.
-                using (StreamWriter clearStreamReader = new StreamWriter(outFileStream))
+                using (StreamWriter clearStreamWriter = new StreamWriter(gzipStream))
                 {
                     var output = JSer.Ser<List<ExtensionGroup>>(exts);
                   
-                    clearStreamReader.Write(output);
+                    clearStreamWriter.Write(output);
                 }
             }
 

@@ -13,12 +13,12 @@ public static class JSer
     {
         using (MemoryStream ms = new MemoryStream())
         {
-            DataContractJsonSerializerSettings u8Win = new DataContractJsonSerializerSettings
+            DataContractJsonSerializerSettings sett = new DataContractJsonSerializerSettings
             {
                 UseSimpleDictionaryFormat = true
             };
 
-            DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(T),u8Win);
+            DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(T),sett);
 
             ser.WriteObject(ms, in_param);
             return Encoding.UTF8.GetString(ms.ToArray());

@@ -81,14 +81,14 @@ namespace DALMELIX_EXTs_Editor
 
         private void OpenKey_Click(object sender, EventArgs e)
         {
-            var afd = new OpenFileDialog()
+            var openDialog = new OpenFileDialog()
             {
                 InitialDirectory = path,
                 Filter = "DALMELIX file export extension (*.exts ; *.csv)|*.exts; *.csv"
             };
-            if (afd.ShowDialog() == DialogResult.OK)
+            if (openDialog.ShowDialog() == DialogResult.OK)
             {
-                var input_path = ExtFileName.Text = afd.FileName;
+                var input_path = ExtFileName.Text = openDialog.FileName;
                 FileOpen(input_path);
 
 
@@ -126,15 +126,15 @@ namespace DALMELIX_EXTs_Editor
             // With nothing ticked, no save dialog is shown.
             if (new_Ext.Count > 0)
             {
-                var asf = new SaveFileDialog()
+                var saveDialog = new SaveFileDialog()
                 {
                     InitialDirectory = Path.GetDirectoryName(ExtFileName.Text),
                     Filter = "File extension *.exts|*.exts",
                     FileName = Path.GetFileNameWithoutExtension(ExtFileName.Text) + "_new.exts"
                 };
-                if (asf.ShowDialog() == DialogResult.OK)
+                if (saveDialog.ShowDialog() == DialogResult.OK)
                 {
-                    var save_path = asf.FileName;
+                    var save_path = saveDialog.FileName;
                     new_Ext.SaveExtFile(save_path);
                     if (add_csv.Checked)
                     {
@@ -481,9 +481,9 @@ namespace DALMELIX_EXTs_Editor
                 {
                     // Only the first path segment is expanded as an environment variable, and the
                     // rest is appended to it.
-                    var permutation = cmd_path.Split('\\');
-                    var root_cmd = Environment.ExpandEnvironmentVariables(permutation[0]);
-                    var exe_cmd = cmd_path.Replace(permutation[0], "").Trim('\\');
+                    var segments = cmd_path.Split('\\');
+                    var root_cmd = Environment.ExpandEnvironmentVariables(segments[0]);
+                    var exe_cmd = cmd_path.Replace(segments[0], "").Trim('\\');
                     var full_path = Path.Combine(root_cmd, exe_cmd);
                     if (File.Exists(full_path))
                     {
@@ -545,25 +545,25 @@ namespace DALMELIX_EXTs_Editor
         {
             try
             {
-                using (var wrap = new Process())
+                using (var process = new Process())
                 {
-                    wrap.StartInfo.FileName = "where.exe";
-                    wrap.StartInfo.Arguments = "\"" + cmd.Replace("\"", "") + "\"";
+                    process.StartInfo.FileName = "where.exe";
+                    process.StartInfo.Arguments = "\"" + cmd.Replace("\"", "") + "\"";
 
-                    wrap.StartInfo.UseShellExecute = false;
-                    wrap.StartInfo.RedirectStandardOutput = true;
-                    wrap.StartInfo.RedirectStandardError = true;
+                    process.StartInfo.UseShellExecute = false;
+                    process.StartInfo.RedirectStandardOutput = true;
+                    process.StartInfo.RedirectStandardError = true;
 
 
-                    wrap.StartInfo.CreateNoWindow = true;
-                    wrap.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    wrap.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(866); //cmd encoding
-                    wrap.StartInfo.StandardErrorEncoding = Encoding.GetEncoding(866);
-                    wrap.Start();
-                    wrap.WaitForExit();
+                    process.StartInfo.CreateNoWindow = true;
+                    process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                    process.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(866); //cmd encoding
+                    process.StartInfo.StandardErrorEncoding = Encoding.GetEncoding(866);
+                    process.Start();
+                    process.WaitForExit();
                     // Only the first line of output is used. With no output, ReadLine returns null,
                     // the call throws, and the catch returns an empty string.
-                    string retString = wrap.StandardOutput.ReadLine().Trim().Replace("\r", "").Replace("\n", "");
+                    string retString = process.StandardOutput.ReadLine().Trim().Replace("\r", "").Replace("\n", "");
                     if (File.Exists(retString)) return retString;
                     return string.Empty;
                 }
