@@ -42,7 +42,7 @@ namespace DALMELIX_EXTs_Editor
             this.SearchRadio = new System.Windows.Forms.RadioButton();
             this.add_csv = new System.Windows.Forms.CheckBox();
             this.ViewCounter = new System.Windows.Forms.Label();
-            this.SearhText = new System.Windows.Forms.Label();
+            this.SearchText = new System.Windows.Forms.Label();
             this.SearchReset = new System.Windows.Forms.Button();
             this.Search = new System.Windows.Forms.TextBox();
             this.SaveKey = new System.Windows.Forms.Button();
@@ -121,7 +121,7 @@ namespace DALMELIX_EXTs_Editor
             this.ToolsPanel.Controls.Add(this.panel1);
             this.ToolsPanel.Controls.Add(this.add_csv);
             this.ToolsPanel.Controls.Add(this.ViewCounter);
-            this.ToolsPanel.Controls.Add(this.SearhText);
+            this.ToolsPanel.Controls.Add(this.SearchText);
             this.ToolsPanel.Controls.Add(this.SearchReset);
             this.ToolsPanel.Controls.Add(this.Search);
             this.ToolsPanel.Controls.Add(this.SaveKey);
@@ -203,15 +203,15 @@ namespace DALMELIX_EXTs_Editor
             this.ViewCounter.Size = new System.Drawing.Size(75, 16);
             this.ViewCounter.TabIndex = 6;
             // 
-            // SearhText
+            // SearchText
             // 
-            this.SearhText.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.SearhText.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.SearhText.Location = new System.Drawing.Point(280, 13);
-            this.SearhText.Name = "SearhText";
-            this.SearhText.Size = new System.Drawing.Size(44, 16);
-            this.SearhText.TabIndex = 8;
-            this.SearhText.Text = "Search:";
+            this.SearchText.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.SearchText.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.SearchText.Location = new System.Drawing.Point(280, 13);
+            this.SearchText.Name = "SearchText";
+            this.SearchText.Size = new System.Drawing.Size(44, 16);
+            this.SearchText.TabIndex = 8;
+            this.SearchText.Text = "Search:";
             // 
             // SearchReset
             // 
@@ -299,7 +299,7 @@ namespace DALMELIX_EXTs_Editor
         private System.Windows.Forms.TextBox Search;
         private System.Windows.Forms.Label ViewCounter;
         private System.Windows.Forms.Button SearchReset;
-        private System.Windows.Forms.Label SearhText;
+        private System.Windows.Forms.Label SearchText;
         private System.Windows.Forms.CheckBox add_csv;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.RadioButton FilterRadio;
