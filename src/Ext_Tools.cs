@@ -44,9 +44,7 @@ public static class Ext_Tools
                 // three are disposed.
                 using (StreamWriter clearStreamWriter = new StreamWriter(gzipStream))
                 {
-                    var output = JSer.Ser<List<ExtensionGroup>>(exts);
-                  
-                    clearStreamWriter.Write(output);
+                    clearStreamWriter.Write(JSer.Ser<List<ExtensionGroup>>(exts));
                 }
             }
 
